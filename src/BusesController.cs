@@ -25,7 +25,7 @@ public class BusesController : MonoBehaviour {
 			Debug.Log(("GameConstants.GetRoute() " + GameConstants.GetRoute()));
 			for (i = 0; i < Route1PosArr.Length; i++) {
 				Debug.Log(("Buses " + Buses[i].name));
-				Debug.Log(("Routes " + Route0PosArr[i].name));
+				Debug.Log(("Routes " + Route1PosArr[i].name));
 				Buses[i].transform.position = Route1PosArr[i].position;
 				Buses[i].transform.rotation = Route1PosArr[i].rotation;
 			}
