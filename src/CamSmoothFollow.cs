@@ -34,7 +34,7 @@ public class CamSmoothFollow : MonoBehaviour {
 		// A Com0 target is replaced by the object named Com plus the chosen bus index, so bus 2
 		// gives Com2.
 		if (target.gameObject.name == "Com0") {
-			target = GameObject.Find((("Com" + GameConstants.GetBus())) as string).transform;
+			target = GameObject.Find("Com" + GameConstants.GetBus()).transform;
 		}
 		// Calculate the current rotation angles
 		float wantedRotationAngle;
