@@ -30,9 +30,7 @@ public class ArrowControl : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		bool isPressed;
-		isPressed = (Pressed == true);
-		if (isPressed) {
+		if (Pressed) {
 			// Moves one unit per second toward DestinValue and clamps there; a DestinValue of 0
 			// leaves value unchanged.
 			if (!(DestinValue >= 0)) {
