@@ -33,15 +33,15 @@ public class ArrowControl : MonoBehaviour {
 		if (Pressed) {
 			// Moves one unit per second toward DestinValue and clamps there; a DestinValue of 0
 			// leaves value unchanged.
-			if (!(DestinValue >= 0)) {
+			if (DestinValue < 0) {
 				value -= Time.deltaTime;
-				if (!(value >= DestinValue)) {
+				if (value < DestinValue) {
 					value = DestinValue;
 				}
 			}
-			if (!(DestinValue <= 0)) {
+			if (DestinValue > 0) {
 				value += Time.deltaTime;
-				if (!(value <= DestinValue)) {
+				if (value > DestinValue) {
 					value = DestinValue;
 				}
 			}
