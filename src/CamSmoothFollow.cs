@@ -37,30 +37,24 @@ public class CamSmoothFollow : MonoBehaviour {
 			target = GameObject.Find("Com" + GameConstants.GetBus()).transform;
 		}
 		// Calculate the current rotation angles
-		float wantedRotationAngle;
-		wantedRotationAngle = target.eulerAngles.y;
-		float wantedHeight;
-		wantedHeight = (target.position.y + height);
-		float currentRotationAngle;
-		currentRotationAngle = transform.eulerAngles.y;
-		float currentHeight;
-		currentHeight = transform.position.y;
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		// Damp the rotation around the y-axis
-		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, (rotationDamping * Time.deltaTime));
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 		// Damp the height
-		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, (heightDamping * Time.deltaTime));
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		// Convert the angle into a rotation
-		Quaternion currentRotation;
-		currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
+		Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
 		// Set the position of the camera on the x-z plane to:
 		// distance meters behind the target
 		transform.position = target.position;
 		// Only yaw and height are damped; the x-z position snaps to distance units behind the
 		// target.
-		transform.position = (transform.position - ((currentRotation * Vector3.forward) * distance));
+		transform.position = transform.position - currentRotation * Vector3.forward * distance;
 		// Set the height of the camera
-		Vector3 newPosition;
-		newPosition = transform.position;
+		Vector3 newPosition = transform.position;
 		newPosition.y = currentHeight;
 		transform.position = newPosition;
 		// Always look at the target
